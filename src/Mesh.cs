@@ -43,4 +43,36 @@ internal unsafe partial class Module {
         }
         glEnd();
     }
+    static int picked = -1;
+    /// <summary>
+    /// While editing, a left press within 8 pixels of a control point picks the nearest; any
+    /// other press or a release picks none.
+    /// </summary>
+    public static void myMouse(int button, int state, int x, int y) {
+        picked = -1;
+        float nearest = 64f;
+        for (int k = 0; deduceFlag == 0 && button == 0 && state == 0 && k < 5; k++) {
+            float dx = mesh[controlPoints[k, 0]] - x, dy = mesh[controlPoints[k, 1]] - (sourceimage->sizeY - y);
+            if (dx * dx + dy * dy <= nearest) {
+                nearest = dx * dx + dy * dy;
+                picked = k;
+            }
+        }
+    }
+    public static void myMotion(int x, int y) {
+        if (picked >= 0) {
+            moveMesh(controlPoints[picked, 0], x);
+            moveMesh(controlPoints[picked, 1], sourceimage->sizeY - y);
+            glutPostRedisplay();
+        }
+    }
+    /// <summary>
+    /// Sets mesh[i], held so that the vanishing point stays a pixel inside the rectangle and the
+    /// rectangle inside the photo.
+    /// </summary>
+    static void moveMesh(int i, float value) {
+        float low = i < 2 ? mesh[i + 2] + 1 : i < 4 ? 0 : mesh[i - 4] + 1;
+        float high = i < 2 ? mesh[i + 4] - 1 : i < 4 ? mesh[i - 2] - 1 : i == 4 ? sourceimage->sizeX : sourceimage->sizeY;
+        mesh[i] = System.Math.Max(low, System.Math.Min(high, value));
+    }
 }

@@ -9,9 +9,13 @@ internal unsafe partial class Module {
     [DllImport("glut")]
     public static extern void glutDisplayFunc(GlutCallback p0);
     [DllImport("glut")]
-    public static extern void glutReshapeFunc(GlutReshapeCallback p0);
+    public static extern void glutReshapeFunc(GlutXYCallback p0);
     [DllImport("glut")]
     public static extern void glutKeyboardFunc(GlutKeyboardCallback p0);
+    [DllImport("glut")]
+    public static extern void glutMouseFunc(GlutMouseCallback p0);
+    [DllImport("glut")]
+    public static extern void glutMotionFunc(GlutXYCallback p0);
     [DllImport("glut")]
     public static extern void glutIdleFunc(GlutCallback p0);
     [DllImport("glui")]
@@ -25,7 +29,8 @@ internal unsafe partial class Module {
     public static System.Collections.Generic.List<string> imagefiles = new System.Collections.Generic.List<string>();
     // Held in fields so that the collector keeps what native code calls back.
     static GlutCallback displayCallback = myDisplay, idleCallback = myIdle;
-    static GlutReshapeCallback reshapeCallback = myReshape;
+    static GlutXYCallback reshapeCallback = myReshape, motionCallback = myMotion;
+    static GlutMouseCallback mouseCallback = myMouse;
     static GlutKeyboardCallback keyboardCallback = myKeyboard;
     static GluiCallback controlCallback = myControl;
     public static int Main() {
@@ -63,6 +68,8 @@ internal unsafe partial class Module {
         glutDisplayFunc(displayCallback);
         glutReshapeFunc(reshapeCallback);
         glutKeyboardFunc(keyboardCallback);
+        glutMouseFunc(mouseCallback);
+        glutMotionFunc(motionCallback);
         glutIdleFunc(idleCallback);
         // Mono does not move static fields, so the panel may keep their addresses.
         fixed (GLUI_Master_Object* master = &GLUI_Master) {

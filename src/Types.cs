@@ -19,7 +19,7 @@ public struct GLUI_Listbox {
 public struct GLUI_Master_Object {
 }
 public delegate void GlutCallback();
-public delegate void GlutReshapeCallback(int p0, int p1);
+public delegate void GlutXYCallback(int p0, int p1);
 public delegate void GlutKeyboardCallback(byte p0, int p1, int p2);
 public delegate void GlutMouseCallback(int p0, int p1, int p2, int p3);
 public delegate void GluiCallback(int p0);

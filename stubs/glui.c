@@ -26,7 +26,10 @@ static void display(void) {
         glRasterPos2i(8, r * 24 + 17);
         glutBitmapString(GLUT_BITMAP_HELVETICA_12, (unsigned char *)c->name);
         for (int i = 0; c->live && i < c->count; i++)
-            if (c->ids[i] == *c->live) glutBitmapString(GLUT_BITMAP_HELVETICA_12, (unsigned char *)c->texts[i]);
+            if (c->ids[i] == *c->live) {
+                glRasterPos2i(90, r * 24 + 17);
+                glutBitmapString(GLUT_BITMAP_HELVETICA_12, (unsigned char *)c->texts[i]);
+            }
     }
     glutSwapBuffers();
 }
