@@ -1,17 +1,9 @@
 internal unsafe partial class Module {
-    /// <summary>
-    /// The spidery mesh in photo pixels: the vanishing point (x, y), then the inner rectangle's
-    /// left, bottom, right and top.
-    /// </summary>
+    // The spidery mesh in photo pixels: the vanishing point (x, y), then the inner rectangle's left, bottom, right and top.
     public static float[] mesh = new float[6];
-    /// <summary>
-    /// The control points as indices of their x and y in mesh: the vanishing point, then the
-    /// corners counterclockwise from the bottom left.
-    /// </summary>
+    // The control points' x and y in mesh: the vanishing point, then the corners counterclockwise.
     public static readonly int[,] controlPoints = { { 0, 1 }, { 2, 3 }, { 4, 3 }, { 4, 5 }, { 2, 5 } };
-    /// <summary>
-    /// Where the line from the vanishing point through corner k (0 to 3) leaves the photo.
-    /// </summary>
+    // Where the line from the vanishing point through corner k (0 to 3) leaves the photo.
     public static void borderPoint(int k, float[] point) {
         float dx = mesh[controlPoints[k + 1, 0]] - mesh[0], dy = mesh[controlPoints[k + 1, 1]] - mesh[1];
         float s = System.Math.Min(((dx > 0 ? sourceimage->sizeX : 0) - mesh[0]) / dx, ((dy > 0 ? sourceimage->sizeY : 0) - mesh[1]) / dy);
@@ -44,10 +36,7 @@ internal unsafe partial class Module {
         glEnd();
     }
     static int picked = -1;
-    /// <summary>
-    /// While editing, a left press within 8 pixels of a control point picks the nearest; any
-    /// other press or a release picks none.
-    /// </summary>
+    // While editing, a left press within 8 pixels of a control point picks the nearest.
     public static void myMouse(int button, int state, int x, int y) {
         picked = -1;
         float nearest = 64f;
@@ -66,10 +55,7 @@ internal unsafe partial class Module {
             glutPostRedisplay();
         }
     }
-    /// <summary>
-    /// Sets mesh[i], held so that the vanishing point stays a pixel inside the rectangle and the
-    /// rectangle inside the photo.
-    /// </summary>
+    // Sets mesh[i], held so that the vanishing point stays a pixel inside the rectangle and the rectangle inside the photo.
     static void moveMesh(int i, float value) {
         float low = i < 2 ? mesh[i + 2] + 1 : i < 4 ? 0 : mesh[i - 4] + 1;
         float high = i < 2 ? mesh[i + 4] - 1 : i < 4 ? mesh[i - 2] - 1 : i == 4 ? sourceimage->sizeX : sourceimage->sizeY;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 internal unsafe partial class Module {
     [DllImport("glut")]
@@ -26,7 +27,7 @@ internal unsafe partial class Module {
     public static float theta, phi;
     public static GLUI_Master_Object GLUI_Master;
     public static GLUI* glui;
-    public static System.Collections.Generic.List<string> imagefiles = new System.Collections.Generic.List<string>();
+    public static List<string> imagefiles = new List<string>();
     // Held in fields so that the collector keeps what native code calls back.
     static GlutCallback displayCallback = myDisplay, idleCallback = myIdle;
     static GlutXYCallback reshapeCallback = myReshape, motionCallback = myMotion;
@@ -40,9 +41,7 @@ internal unsafe partial class Module {
         }
         return status;
     }
-    /// <summary>
-    /// All that comes before glutMainLoop. Fails before any window opens when no image is readable.
-    /// </summary>
+    // All that comes before glutMainLoop. Fails before any window opens when no image is readable.
     public static int start() {
         _finddata_t found;
         int handle = _findfirst(cstring("images/*.bmp"), &found);
@@ -75,15 +74,20 @@ internal unsafe partial class Module {
         fixed (GLUI_Master_Object* master = &GLUI_Master) {
             glui = GluiCreateWindow(master, cstring("Panel"), 0, sourceimage->sizeX + 20, 10);
         }
-        fixed (int* live = &imagenumber) {
-            GLUI_Listbox* images = GluiAddListbox(glui, cstring("Image"), live, IMAGE_LISTBOX, controlCallback);
-            for (int i = 0; i < imagefiles.Count; i++) {
-                GluiListboxAddItem(images, i, cstring(imagefiles[i]));
-            }
+        fixed (int* images = &imagenumber, levels = &resolutionnumber) {
+            addListbox("Image", images, IMAGE_LISTBOX, imagefiles);
+            GluiAddButton(glui, cstring("Deduce"), DEDUCE_BUTTON, controlCallback);
+            addListbox("Resolution", levels, RESOLUTION_LISTBOX, new[] { "0: 16 x 16 cells", "1: 32 x 32", "2: 64 x 64", "3: 128 x 128" });
         }
         GluiSetMainWindow(glui, main_window);
         resetView();
         return 0;
+    }
+    static void addListbox(string name, int* live, int id, IList<string> items) {
+        GLUI_Listbox* listbox = GluiAddListbox(glui, cstring(name), live, id, controlCallback);
+        for (int i = 0; i < items.Count; i++) {
+            GluiListboxAddItem(listbox, i, cstring(items[i]));
+        }
     }
     static sbyte* cstring(string text) {
         return (sbyte*)Marshal.StringToHGlobalAnsi(text);
@@ -97,10 +101,7 @@ internal unsafe partial class Module {
         sourceimage = image;
         return true;
     }
-    /// <summary>
-    /// Fits the main window, viewport and projection to the photo, a unit a pixel, and goes back
-    /// to editing a new mesh.
-    /// </summary>
+    // Fits the main window, viewport and projection to the photo, a unit a pixel, and goes back to editing a new mesh.
     public static void resetView() {
         int w = sourceimage->sizeX, h = sourceimage->sizeY;
         glutSetWindow(main_window);
@@ -118,12 +119,13 @@ internal unsafe partial class Module {
         GluiUpdate(glui);
         glutPostRedisplay();
     }
-    /// <summary>
-    /// The panel's callback, with the id of the control that changed.
-    /// </summary>
+    // The panel's callback, with the id of the control that changed.
     public static void myControl(int control) {
         if (control == IMAGE_LISTBOX && loadImage(imagenumber)) {
             resetView();
+        }
+        if (control == DEDUCE_BUTTON) {
+            deduce();
         }
     }
 }

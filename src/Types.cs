@@ -1,13 +1,9 @@
-/// <summary>
-/// sizeX * sizeY tightly packed RGB bytes, bottom row first.
-/// </summary>
+// sizeX * sizeY tightly packed RGB bytes, bottom row first.
 public unsafe struct _AUX_RGBImageRec {
     public int sizeX, sizeY;
     public byte* data;
 }
-/// <summary>
-/// The file name, without its folder; stubs/msvcrt.c shares this layout.
-/// </summary>
+// The file name, without its folder; stubs/msvcrt.c shares this layout.
 public unsafe struct _finddata_t {
     public fixed sbyte name[260];
 }

@@ -2,16 +2,15 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
-// Starts the program once in this process (GLUT initialises only once), or runs it as a user does.
+// GLUT initialises once a process, so the program starts here once.
 static unsafe class Program {
     [DllImport("glut")] static extern void glutMainLoopEvent();
     [DllImport("glut")] static extern int glutGet(uint state);
     public static readonly string Folder = Path.Combine(Path.GetTempPath(), "module-tests-" + Process.GetCurrentProcess().Id);
-    static bool started;
+    static int started = -1;
 
     // A 24-bit .bmp whose pixel (x, y from the bottom) has colour 0xRRGGBB.
     public static void Bmp(string path, int w, int h, Func<int, int, int> colour) {
@@ -29,31 +28,27 @@ static unsafe class Program {
         return x < 32 ? (y < 24 ? 0xFF0000 : 0x00FF00) : (y < 24 ? 0x0000FF : 0xFFFF00);
     }
     public static void Start() {
-        if (!started) {
+        if (started == -1) {
             Bmp(Path.Combine(Folder, "images/a.bmp"), 64, 48, Quadrants);
             Bmp(Path.Combine(Folder, "images/b.bmp"), 40, 30, (x, y) => 0x808080);
             Directory.SetCurrentDirectory(Folder);
-            Assert(Module.start() == 0);
-            started = true;
+            started = Module.start();
         }
+        Xunit.Assert.Equal(0, started);
         Module.imagenumber = 0;
         Module.myControl(Module.IMAGE_LISTBOX);
     }
-    static void Assert(bool condition) {
-        if (!condition) throw new InvalidOperationException("start failed");
-    }
-    // Lets GLUT handle what the X server sent, as glutMainLoop would.
     public static void Events() {
         for (int i = 0; i < 15; i++) {
             glutMainLoopEvent();
-            Thread.Sleep(20);
+            System.Threading.Thread.Sleep(20);
         }
     }
     public static int[] MainWindowSize() {
         Module.glutSetWindow(Module.main_window);
         return new[] { glutGet(102), glutGet(103) };
     }
-    // Runs the program in a folder while a bash script acts on it; its exit code and stderr.
+    // Runs the program while a script acts on it: exit code and stderr.
     public static Tuple<int, string> Run(string folder, string script) {
         var info = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Module.exe")) {
             WorkingDirectory = folder, UseShellExecute = false, RedirectStandardError = true

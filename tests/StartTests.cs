@@ -9,7 +9,6 @@ public unsafe class StartTests {
         Assert.Equal(new[] { "a.bmp", "b.bmp" }, Module.imagefiles);
         Assert.Equal(64, Module.sourceimage->sizeX);
         Assert.Equal(new[] { 64, 48 }, Program.MainWindowSize());
-        Assert.Equal(new float[] { 32, 24, 64 / 3f, 16, 128 / 3f, 32 }, Module.mesh);
     }
 
     [Fact]
@@ -29,7 +28,6 @@ public unsafe class StartTests {
     public void Q_ends_the_program() {
         string folder = Path.Combine(Program.Folder, "quit");
         Program.Bmp(Path.Combine(folder, "images/quit.bmp"), 123, 45, (x, y) => 0);
-        // The window of this size is the child's: this process may have its own windows open.
         var run = Program.Run(folder, "for i in $(seq 50); do for w in $(xdotool search --name ^Photograph$); do " +
             "xdotool getwindowgeometry $w | grep -q 123x45 && xdotool windowfocus --sync $w key q && exit; done; sleep 0.2; done");
         Assert.Equal(0, run.Item1);
@@ -53,7 +51,7 @@ public unsafe class StartTests {
         Module.myControl(Module.IMAGE_LISTBOX);
         Program.Events();
         Assert.Equal(new[] { 40, 30 }, Program.MainWindowSize());
-        Assert.Equal(new float[] { 20, 15 }, new[] { Module.mesh[0], Module.mesh[1] });
+        Assert.Equal(new float[] { 20, 15, 40 / 3f, 10, 80 / 3f, 20 }, Module.mesh);
         Assert.Equal(new float[] { 0, 0, 0, 0 }, new float[] { Module.deduceFlag, Module.theta, Module.phi, Module.resolutionnumber });
     }
 }
