@@ -214,14 +214,14 @@ internal unsafe partial class Module {
         glutSwapBuffers();
     }
     /// <summary>
-    /// Idle callback: it only restores the main window and swaps buffers, redrawing nothing. It
-    /// presents whatever the last display pass left in the back buffer.
+    /// Idle callback: it restores the main window and asks for a redraw, so every swap presents
+    /// a freshly drawn frame.
     /// </summary>
     public static void myIdle() {
         if (glutGetWindow() != main_window) {
             glutSetWindow(main_window);
         }
-        glutSwapBuffers();
+        glutPostRedisplay();
     }
     /// <summary>
     /// The requested w and h are ignored. Every resize snaps the window back to the photograph's

@@ -44,4 +44,17 @@ public unsafe class BoxTests {
         Module.myKeyboard((byte)'6', 0, 0);
         AssertNear(before, Module.screenCoordinates[4]);
     }
+
+    [Fact]
+    public void Idle_shows_a_frame_drawn_anew() {
+        Program.Start();
+        Program.Events();
+        Module.glutSetWindow(Module.main_window);
+        Module.glClear(16384u);
+        Module.myIdle();
+        Program.Events();
+        int pixel;
+        glReadPixels(4, 4, 1, 1, 6408u, 5121u, &pixel);
+        Assert.Equal(0xFF, pixel & 0xFFFFFF);
+    }
 }
