@@ -165,16 +165,16 @@ internal unsafe partial class Module {
     /// The cos and sin overloads behave exactly like cosf and sinf.
     /// </summary>
     public static float cosf(float _X) {
-        return (float)System.Math.Cos((double)_X);
+        return (float)System.Math.Cos(_X);
     }
     public static float sinf(float _X) {
-        return (float)System.Math.Sin((double)_X);
+        return (float)System.Math.Sin(_X);
     }
     public static float cos(float _X) {
-        return (float)System.Math.Cos((double)_X);
+        return (float)System.Math.Cos(_X);
     }
     public static float sin(float _X) {
-        return (float)System.Math.Sin((double)_X);
+        return (float)System.Math.Sin(_X);
     }
     /// <summary>
     /// Display callback with two mutually exclusive modes. While deduceFlag is zero, it shows the
