@@ -187,8 +187,8 @@ internal unsafe partial class Module {
         if (glutGetWindow() != main_window) {
             glutSetWindow(main_window);
         }
-        // 16384u is the color-buffer clear bit; only color is cleared, so this frame keeps no
-        // depth information from earlier passes.
+        // 16384u is the color-buffer clear bit; the window has no depth buffer, so only color is
+        // cleared.
         glClear(16384u);
         if (deduceFlag == 0) {
             glRasterPos2i(0, 0);
